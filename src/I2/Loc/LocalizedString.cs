@@ -1,0 +1,26 @@
+using UnityEngine;
+
+namespace I2.Loc
+{
+	[System.Serializable]
+	public struct LocalizedString
+	{
+		public string mTerm;
+		public bool mRTL_IgnoreArabicFix;
+		public int mRTL_MaxLineLength;
+		public bool mRTL_ConvertNumbers;
+		#if UNITY_EDITOR
+			public UnityEngine.Object mTarget;
+		#endif
+
+		public static implicit operator string(LocalizedString s) { return s.ToString();}
+		public static implicit operator LocalizedString(string term) { return new LocalizedString { mTerm = term }; }
+
+		public override string ToString()
+		{
+			string translation = LocalizationManager.GetTermTranslation( mTerm, !mRTL_IgnoreArabicFix, mRTL_MaxLineLength, !mRTL_ConvertNumbers );
+			LocalizationManager.ApplyLocalizationParams( ref translation, null );
+			return translation;
+		}
+	}
+}

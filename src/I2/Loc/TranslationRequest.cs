@@ -1,0 +1,23 @@
+using UnityEngine;
+
+
+namespace I2.Loc
+{
+	public enum TranslationFlag : byte
+	{
+		AutoTranslated_Normal = 1,
+		AutoTranslated_Touch = 2,
+		/// <summary>
+		/// Byte flags; All is 255, which covers every bit.
+		/// </summary>
+		AutoTranslated_All	= 255
+	}
+	public struct TranslationRequest
+	{
+		public string Term;
+		public string Text;
+		public string LanguageCode;
+		public string[] TargetLanguagesCode;
+		public string[] Results;
+	}
+}
