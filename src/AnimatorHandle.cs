@@ -73,8 +73,8 @@ public class AnimatorHandle : MonoBehaviour {
 					PlayerData.instance.inv.Add(i,10 - i * 2);
 				}
 				UIMgr.instance.gameMain.updatePlayerState();
-				// Day 21 ends trade mode; only a total above the stored best becomes a new record.
-				if(PlayerData.instance.days == 21){
+				// The last trade day ends trade mode; only a total above the stored best becomes a new record.
+				if(PlayerData.instance.days == GData.TRADE_MAXDAY){
 					if(PlayerData.instance.money > GData.tradeModeMaxMoney){
 						GData.tradeModeMaxMoney = PlayerData.instance.money;
 						UIMgr.instance.gameMain.newRecordPt.gameObject.SetActive(true);

@@ -196,11 +196,11 @@ public class GData {
 		}
 	}
 	public static void tagGameWin(){
-		// 1 marks a win on the 60-day limit and 2 any other limit; hasHardModeWin tests for 2.
+		// 2 marks a win on the 60-day limit, the hard mode, and 1 any other limit; hasHardModeWin tests for 2.
 		if (limitDay == 60) {
-			ES2.Save(1,"djucxnm123");
-		} else {
 			ES2.Save(2,"djucxnm123");
+		} else {
+			ES2.Save(1,"djucxnm123");
 		}
 	}
 
