@@ -96,6 +96,8 @@ public class PlayerData {
 			counts [card.id] = card.count;
 		}
 		ES2.Save<int,int> (counts, "pd_inv");
+		// The records move with the days, so they are saved with each day.
+		GData.save ();
 	}
 
 	/// <summary>

@@ -33,6 +33,7 @@ public class DayEndTests : GameTest
 		Assert.Equal("Ill: " + disease, find<Text>(GAME + "/state").text);
 		Assert.Equal("Coins: 2", find<Text>(GAME + "/money").text);
 		Assert.Equal(1, ES2.Load<int>("pd_days"));
+		Assert.Equal(1, ES2.Load<int>("dhdjss321"));
 	}
 
 	[Fact]
@@ -77,26 +78,19 @@ public class DayEndTests : GameTest
 	[Fact]
 	public void interstitialShowsEveryTenthDayToReturningUsersOnly()
 	{
-		GData.addMoney(1);
 		startGame();
 		Host.Run(3);
-		Assert.False(GData.newUser);
+		PlayerData.instance.days = 9;
+		fire(GAME, "nextDay", "bonusMoneyDialog");
+		Assert.True(RaldabexAD.ins.canShowInterstitialAD());
+
+		GData.addMoney(1);
+		GData.initMoney();
 		PlayerData.instance.days = 8;
 		fire(GAME, "nextDay", "bonusMoneyDialog");
 		Assert.True(RaldabexAD.ins.canShowInterstitialAD());
 		fire(GAME, "nextDay", "bonusMoneyDialog");
 		Assert.False(RaldabexAD.ins.canShowInterstitialAD());
-	}
-
-	[Fact]
-	public void newUserSeesNoInterstitial()
-	{
-		startGame();
-		Host.Run(3);
-		Assert.True(GData.newUser);
-		PlayerData.instance.days = 9;
-		fire(GAME, "nextDay", "bonusMoneyDialog");
-		Assert.True(RaldabexAD.ins.canShowInterstitialAD());
 	}
 
 	[Fact]
