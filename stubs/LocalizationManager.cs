@@ -26,8 +26,9 @@ namespace I2.Loc
 			get { return languages[current]; }
 			set
 			{
-				if (!HasLanguage(value)) return;
-				current = System.Array.FindIndex(languages, l => l == value || value.StartsWith(l + " ("));
+				int index = indexOf(value, true);
+				if (index < 0) return;
+				current = index;
 				if (changeCultureInfo) CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo(codes[current]);
 				LocalizeAll(true);
 			}
@@ -39,7 +40,12 @@ namespace I2.Loc
 		/// <summary>With AllowDiscartingRegion, "English (Canada)" is found as English.</summary>
 		public static bool HasLanguage(string Language, bool AllowDiscartingRegion = true, bool Initialize = true)
 		{
-			return languages.Any(l => l == Language || (AllowDiscartingRegion && Language != null && Language.StartsWith(l + " (")));
+			return indexOf(Language, AllowDiscartingRegion) >= 0;
+		}
+
+		static int indexOf(string language, bool allowDiscartingRegion)
+		{
+			return System.Array.FindIndex(languages, l => l == language || (allowDiscartingRegion && language != null && language.StartsWith(l + " (")));
 		}
 
 		public static void EnableChangingCultureInfo(bool bEnable) { changeCultureInfo = bEnable; }
