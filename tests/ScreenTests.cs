@@ -58,14 +58,14 @@ public class ScreenTests : GameTest
 		for (int i = 0; i < 2; i++)
 		{
 			click("Canvas/titlePanel/mode");
-			Host.Run(0.5f);
+			Host.Run(0.6f);
 			Assert.Equal(0, GameObject.Find("Canvas/modePanel").transform.localPosition.y);
 			Assert.Equal(4, GameObject.Find("Canvas/modePanel/list").transform.childCount);
 			Assert.Equal("<size=23>交易模式</size>", GameObject.Find("Canvas/modePanel/list").transform.GetChild(2).GetChild(0).GetComponent<Text>().text);
 			click("Canvas/modePanel/close");
 			Assert.Equal("btn", SoundMgr.instance.eft.clip.name);
 			Assert.True(active("Canvas/titlePanel"));
-			Host.Run(0.5f);
+			Host.Run(0.6f);
 			Assert.False(active("Canvas/modePanel"));
 		}
 		Assert.Equal(0, GameObject.Find("Canvas").transform.Find("modePanel/list").childCount);

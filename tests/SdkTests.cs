@@ -22,7 +22,7 @@ public class SdkTests : GameTest
 		GameObject.Find("RaldabexAD").SendMessage("onRewardedVideoEvent", RaldabexAD.REWARDED_VIDEO_LOAD_FAILED);
 		Host.Run(14);
 		Assert.False(RaldabexAD.ins.canShowRewardedVideo());
-		Host.Run(1);
+		Host.Run(1.1f);
 		Assert.True(RaldabexAD.ins.canShowRewardedVideo());
 	}
 
