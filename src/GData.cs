@@ -196,10 +196,10 @@ public class GData {
 		}
 	}
 	public static void tagGameWin(){
-		// 2 marks a win on the 60-day limit, the hard mode, and 1 any other limit; hasHardModeWin tests for 2.
+		// 2 marks a win on the 60-day limit, the hard mode, and 1 any other limit; a later 1 keeps an earlier 2.
 		if (limitDay == 60) {
 			ES2.Save(2,"djucxnm123");
-		} else {
+		} else if (!hasHardModeWin ()) {
 			ES2.Save(1,"djucxnm123");
 		}
 	}

@@ -109,6 +109,9 @@ public class DataTests : GameTest
 		GData.limitDay = GData.MAXDAY_60;
 		GData.tagGameWin();
 		Assert.True(GData.hasHardModeWin());
+		GData.limitDay = GData.MAXDAY;
+		GData.tagGameWin();
+		Assert.True(GData.hasHardModeWin());
 	}
 
 	[Fact]
