@@ -27,8 +27,8 @@ public class AnimatorHandle : MonoBehaviour {
 		UIMgr.instance.gameMain.refreshStore ();
 		// Each completed day earns 0.1 of the persistent currency, and the run's own tally grows
 		// by the same amount.
-		GData.addMoney (0.1f);
-		PlayerData.instance.tempFatesand += 0.1f;
+		GData.addMoney (GData.FATESAND_PERDAY);
+		PlayerData.instance.tempFatesand += GData.FATESAND_PERDAY;
 		Resources.UnloadUnusedAssets();
 		System.GC.Collect();
 	}
@@ -102,11 +102,11 @@ public class AnimatorHandle : MonoBehaviour {
 
 	public void updateInfo(){
 		if(GData.gameMode == UIGameMain.eGameMode.trade){
-			// Shows how many of card 5 are still needed out of 100.
-			ssrCountTxt.text = (100 - PlayerData.instance.inv.getCount (5)).ToString ();
+			// Shows how many SSR cards are still needed to win.
+			ssrCountTxt.text = (GData.WIN_COUNT - PlayerData.instance.inv.getCount (CardData.SSR)).ToString ();
 			ssrCountTxt.transform.parent.gameObject.SetActive(false);
 			deadlineTxt.transform.parent.Find("deadline").gameObject.SetActive(true);
-			deadlineTxt.text = (20-PlayerData.instance.days).ToString();
+			deadlineTxt.text = (GData.TRADE_MAXDAY-PlayerData.instance.days).ToString();
 			tipTxt.gameObject.SetActive(false);
 		}
 		else if(GData.gameMode == UIGameMain.eGameMode.survive){
@@ -115,7 +115,7 @@ public class AnimatorHandle : MonoBehaviour {
 			deadlineTxt.transform.parent.Find("deadline").gameObject.SetActive(false);
 			deadlineTxt.text = (PlayerData.instance.days+1).ToString();
 		}else{
-			ssrCountTxt.text = (100 - PlayerData.instance.inv.getCount (5)).ToString ();
+			ssrCountTxt.text = (GData.WIN_COUNT - PlayerData.instance.inv.getCount (CardData.SSR)).ToString ();
 			ssrCountTxt.transform.parent.gameObject.SetActive(true);
 			deadlineTxt.transform.parent.Find("deadline").gameObject.SetActive(true);
 			deadlineTxt.text = (GData.limitDay-PlayerData.instance.days).ToString();

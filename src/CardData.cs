@@ -27,17 +27,17 @@ public class CardData {
 	public bool canSell;
 
 	/// <summary>
-	/// Base prices keyed by card id; card 8 has no entry, so lookups for it must check first.
+	/// Base prices keyed by card id; only food, water and the medicines have one, so lookups for other ids must check first.
 	/// </summary>
 	public static Dictionary<int,int> basePriceDc = new Dictionary<int, int>(){    //原价
-		{6,30},{7,30},{8,20},{9,20},{M_INFCT,20},{M_MIND,15}
+		{FOOD,30},{WATER,30},{M_VC,20},{M_FEVER,20},{M_INFCT,20},{M_MIND,15}
 	};
 
 	/// <summary>
 	/// Trade costs for grade cards 0 to 4, falling as the grade rises.
 	/// </summary>
 	public static Dictionary<int, int> baseTradeDc = new Dictionary<int, int>(){
-		{0, 15},{1, 12},{2, 9},{3, 5},{4, 3}
+		{C, 15},{B, 12},{A, 9},{R, 5},{SR, 3}
 	};
 
 	public CardData(int cardID,int num = 1){
@@ -45,9 +45,9 @@ public class CardData {
 		count = num;
 		// Grade cards 0 to 4 get type B, id 5 gets type R, and every higher id gets type A and is
 		// the only kind that can be sold.
-		if (id <= 4) {
+		if (id <= SR) {
 			type = B;
-		}else if(id == 5){
+		}else if(id == SSR){
 			type = R;
 		}else{
 			type = A;
@@ -61,48 +61,48 @@ public class CardData {
 	/// </summary>
 	public static string getInfo(int id,bool withColor=true){
 		switch (id) {
-						case 0:
+						case C:
 							return I2.Loc.LocalizationManager.GetTermTranslation ("C_card");
-			case 1:
+			case B:
 				return I2.Loc.LocalizationManager.GetTermTranslation ("B_card");
-			case 2:
+			case A:
 				return I2.Loc.LocalizationManager.GetTermTranslation ("A_card");
-						case 3:
+						case R:
 								return I2.Loc.LocalizationManager.GetTermTranslation ("R_card");
-						case 4:
+						case SR:
 								return I2.Loc.LocalizationManager.GetTermTranslation ("SR_card");
-						case 5:
+						case SSR:
 						if(!withColor){
 							return I2.Loc.LocalizationManager.GetTermTranslation ("SSR_card");
 						}
 							return "<color=#ff0000>"+I2.Loc.LocalizationManager.GetTermTranslation ("SSR_card") + "</color>";
-						case 6:
+						case FOOD:
 						if(!withColor){
 							return I2.Loc.LocalizationManager.GetTermTranslation ("food_card");
 						}
 								return "<color=#00aa00>"+ I2.Loc.LocalizationManager.GetTermTranslation ("food_card") +"</color>";
-						case 7:
+						case WATER:
 						if(!withColor){
 							return I2.Loc.LocalizationManager.GetTermTranslation ("water_card");
 						}
 								return "<color=#00aa00>"+ I2.Loc.LocalizationManager.GetTermTranslation ("water_card") +"</color>";
 
-			case 8:
+			case M_VC:
 				if(!withColor){
 					return I2.Loc.LocalizationManager.GetTermTranslation ("vitamin_card");
 				}
 				return "<color=#00aa00>" + I2.Loc.LocalizationManager.GetTermTranslation ("vitamin_card")+"</color>";
-			case 9:
+			case M_FEVER:
 				if(!withColor){
 					return I2.Loc.LocalizationManager.GetTermTranslation ("antibiotic_card");
 				}
 				return "<color=#00aa00>" + I2.Loc.LocalizationManager.GetTermTranslation ("antibiotic_card") + "</color>";
-			case 10:
+			case M_INFCT:
 				if(!withColor){
 					return I2.Loc.LocalizationManager.GetTermTranslation ("anti-infective_card");
 				}
 				return "<color=#00aa00>" + I2.Loc.LocalizationManager.GetTermTranslation ("anti-infective_card") + "</color>";
-			case 11:
+			case M_MIND:
 				if(!withColor){
 					return I2.Loc.LocalizationManager.GetTermTranslation ("tranquilizer_card");
 				}

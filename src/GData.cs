@@ -34,7 +34,7 @@ public class GData {
 	public static ArrayList ary = new ArrayList();
 	public static bool isOpenFateGear = false;
 	public static bool isUnlockChallenge = false;
-	public static int limitDay = 365;
+	public static int limitDay = MAXDAY;
 	public static bool isHardMode = false;
 	public static bool isMute = false;
 	public static int hasIAP = 0;
@@ -197,7 +197,7 @@ public class GData {
 	}
 	public static void tagGameWin(){
 		// 2 marks a win on the 60-day limit, the hard mode, and 1 any other limit; a later 1 keeps an earlier 2.
-		if (limitDay == 60) {
+		if (limitDay == MAXDAY_60) {
 			ES2.Save(2,"djucxnm123");
 		} else if (!hasHardModeWin ()) {
 			ES2.Save(1,"djucxnm123");
