@@ -16,22 +16,22 @@ public class CameraInit : MonoBehaviour {
 	private float ratio;
 
 	void Start () {
-		gameRatio = (float)gameWidth/(float)gameHeight;
+		gameRatio = gameWidth/gameHeight;
 	}
 
 	void Update(){
-		float ratio_ = (float)Screen.width/(float)Screen.height;  //当前分辨率比例
+		float ratio_ = (float)Screen.width/Screen.height;  //当前分辨率比例
 
 		if(ratio != ratio_){
 			if(ratio_>gameRatio){
 				// Wider screen: side bars. For a 0.5625 game ratio on 1000x1000, x =
 				// (1000-562.5)/2/1000 = 0.21875 and width = 0.5625.
-				camera.rect = new Rect(((float)Screen.width - gameRatio*(float)Screen.height)/2/(float)Screen.width,0,1-((float)Screen.width - gameRatio*(float)Screen.height)/(float)Screen.width,1);
+				camera.rect = new Rect((Screen.width - gameRatio*Screen.height)/2/Screen.width,0,1-(Screen.width - gameRatio*Screen.height)/Screen.width,1);
 				canvasScaler.matchWidthOrHeight = 1;
 			}else if(ratio_<gameRatio){
 				// Taller screen: bars top and bottom, computed the same way with the inverse
 				// ratio.
-				camera.rect = new Rect(0,((float)Screen.height - (1/gameRatio)*(float)Screen.width)/2/(float)Screen.height,1,1-((float)Screen.height - (1/gameRatio)*(float)Screen.width)/(float)Screen.height);
+				camera.rect = new Rect(0,(Screen.height - (1/gameRatio)*Screen.width)/2/Screen.height,1,1-(Screen.height - (1/gameRatio)*Screen.width)/Screen.height);
 				canvasScaler.matchWidthOrHeight = 0;
 			}else{
 				camera.rect = new Rect(0,0,1,1);

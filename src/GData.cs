@@ -131,7 +131,7 @@ public class GData {
 
 	public static void initMoney(){
 			if (ES2.Exists ("ytyqwyeic")) {
-				Dictionary<string, float> dc = (Dictionary<string, float>)ES2.LoadDictionary<string, float> ("ytyqwyeic" + "?encrypt=true&password=" + "MONEY_SAVE_PASSWORD");
+				Dictionary<string, float> dc = ES2.LoadDictionary<string, float> ("ytyqwyeic" + "?encrypt=true&password=" + "MONEY_SAVE_PASSWORD");
 				ary.Clear ();
 				ary.Add (dc ["qqweerrttyy"]);
 				isNewUser = false;

@@ -54,24 +54,23 @@ public class GeniusDc {
 	ArrayList allGenius2;
 
 	public GeniusDc(){
-		ArrayList temp = new ArrayList();
+		allGenius2 = new ArrayList();
 		// Paired traits are exclusive: one side of a pair is taken at random.
-		temp.Add (new string[]{WEAK_BODY,STRONG});
-		temp.Add (new string[]{SWEAT_LESS,SWEAT_MORE});
-		temp.Add (new string[]{TRADE_EASY,TRADE_HARD});
-		temp.Add (new string[]{BORN_SEA,BORN_DESERT});
-		temp.Add (new string[]{MEDIC_HATE,MEDIC_LIKE});
-		temp.Add (new string[]{LUCKY_BAD,LUCKY_GOOD});
-		temp.Add (new string[]{WEAK_MIND,STRONG_MIND});
-		temp.Add (new string[]{FOOD_HATE,FOOD_LIKE});
-		temp.Add (FAT);
-		temp.Add (OTAKU);
-		temp.Add (NINJA);
-		temp.Add (GREED);
-		temp.Add (SURVIVER);
-		temp.Add (BUSSINESS);
-		temp.Add (GAMBLER);
-		allGenius2 = temp;
+		allGenius2.Add (new string[]{WEAK_BODY,STRONG});
+		allGenius2.Add (new string[]{SWEAT_LESS,SWEAT_MORE});
+		allGenius2.Add (new string[]{TRADE_EASY,TRADE_HARD});
+		allGenius2.Add (new string[]{BORN_SEA,BORN_DESERT});
+		allGenius2.Add (new string[]{MEDIC_HATE,MEDIC_LIKE});
+		allGenius2.Add (new string[]{LUCKY_BAD,LUCKY_GOOD});
+		allGenius2.Add (new string[]{WEAK_MIND,STRONG_MIND});
+		allGenius2.Add (new string[]{FOOD_HATE,FOOD_LIKE});
+		allGenius2.Add (FAT);
+		allGenius2.Add (OTAKU);
+		allGenius2.Add (NINJA);
+		allGenius2.Add (GREED);
+		allGenius2.Add (SURVIVER);
+		allGenius2.Add (BUSSINESS);
+		allGenius2.Add (GAMBLER);
 		int i = 0;
 		while(i<5){
 			int len = allGenius2.Count;
@@ -103,23 +102,22 @@ public class GeniusDc {
 	/// Restores saved traits without a new roll; the pool is built but not used.
 	/// </summary>
 	public GeniusDc(List<string> loadList){
-		ArrayList temp = new ArrayList();
-		temp.Add (new string[]{WEAK_BODY,STRONG});
-		temp.Add (new string[]{SWEAT_LESS,SWEAT_MORE});
-		temp.Add (new string[]{TRADE_EASY,TRADE_HARD});
-		temp.Add (new string[]{BORN_SEA,BORN_DESERT});
-		temp.Add (new string[]{MEDIC_HATE,MEDIC_LIKE});
-		temp.Add (new string[]{LUCKY_BAD,LUCKY_GOOD});
-		temp.Add (new string[]{WEAK_MIND,STRONG_MIND});
-		temp.Add (new string[]{FOOD_HATE,FOOD_LIKE});
-		temp.Add (FAT);
-		temp.Add (OTAKU);
-		temp.Add (NINJA);
-		temp.Add (GREED);
-		temp.Add (SURVIVER);
-		temp.Add (BUSSINESS);
-		temp.Add (GAMBLER);
-		allGenius2 = temp;
+		allGenius2 = new ArrayList();
+		allGenius2.Add (new string[]{WEAK_BODY,STRONG});
+		allGenius2.Add (new string[]{SWEAT_LESS,SWEAT_MORE});
+		allGenius2.Add (new string[]{TRADE_EASY,TRADE_HARD});
+		allGenius2.Add (new string[]{BORN_SEA,BORN_DESERT});
+		allGenius2.Add (new string[]{MEDIC_HATE,MEDIC_LIKE});
+		allGenius2.Add (new string[]{LUCKY_BAD,LUCKY_GOOD});
+		allGenius2.Add (new string[]{WEAK_MIND,STRONG_MIND});
+		allGenius2.Add (new string[]{FOOD_HATE,FOOD_LIKE});
+		allGenius2.Add (FAT);
+		allGenius2.Add (OTAKU);
+		allGenius2.Add (NINJA);
+		allGenius2.Add (GREED);
+		allGenius2.Add (SURVIVER);
+		allGenius2.Add (BUSSINESS);
+		allGenius2.Add (GAMBLER);
 		list = loadList;
 		calcGenius();
 	}
@@ -176,7 +174,7 @@ public class GeniusDc {
 					watercost -=3;
 					break;
 				case LUCKY_GOOD:
-					ssrChance += 3;;
+					ssrChance += 3;
 					break;
 				case TRADE_EASY:
 					tradeCardNum -=0.2f;

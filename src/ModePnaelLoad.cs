@@ -42,8 +42,7 @@ public class ModePnaelLoad : MonoBehaviour, I_UIPanel
             modeGameobj = new System.Collections.Generic.List<GameObject>();
         }
 
-        string[] tmpstr = difficultyMode.Split('#');
-        foreach (string str in tmpstr)
+        foreach (string str in difficultyMode.Split('#'))
         {
             modeGameobj.Add(Instantiate(prefab, con).SetObjTextData(str));
         }
