@@ -20,15 +20,15 @@ public class CameraInit : MonoBehaviour {
 	}
 
 	void Update(){
-		float ratio_ = (float)Screen.width/Screen.height;  //当前分辨率比例
+		float curRatio = (float)Screen.width/Screen.height;  //当前分辨率比例
 
-		if(ratio != ratio_){
-			if(ratio_>gameRatio){
+		if(ratio != curRatio){
+			if(curRatio>gameRatio){
 				// Wider screen: side bars. For a 0.5625 game ratio on 1000x1000, x =
 				// (1000-562.5)/2/1000 = 0.21875 and width = 0.5625.
 				camera.rect = new Rect((Screen.width - gameRatio*Screen.height)/2/Screen.width,0,1-(Screen.width - gameRatio*Screen.height)/Screen.width,1);
 				canvasScaler.matchWidthOrHeight = 1;
-			}else if(ratio_<gameRatio){
+			}else if(curRatio<gameRatio){
 				// Taller screen: bars top and bottom, computed the same way with the inverse
 				// ratio.
 				camera.rect = new Rect(0,(Screen.height - (1/gameRatio)*Screen.width)/2/Screen.height,1,1-(Screen.height - (1/gameRatio)*Screen.width)/Screen.height);
@@ -36,7 +36,7 @@ public class CameraInit : MonoBehaviour {
 			}else{
 				camera.rect = new Rect(0,0,1,1);
 			}
-			ratio = ratio_;
+			ratio = curRatio;
 		}
 
 	}

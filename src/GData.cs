@@ -28,10 +28,10 @@ public class GData {
 	public static int combo100ModeMaxCount = 0;
 
 	/// <summary>
-	/// The currency is held as a boxed float in the first element of ary; money reads 0 while it is
+	/// The currency is held as a boxed float in the first element of moneyAry; money reads 0 while it is
 	/// empty.
 	/// </summary>
-	public static ArrayList ary = new ArrayList();
+	public static ArrayList moneyAry = new ArrayList();
 	public static bool isOpenFateGear = false;
 	public static bool isUnlockChallenge = false;
 	public static int limitDay = MAXDAY;
@@ -99,15 +99,15 @@ public class GData {
 	}
 
 	public static void addMoney(float m){
-		if (ary.Count > 0) {
+		if (moneyAry.Count > 0) {
 			// The total is written to disk on every change, then listeners get FATESAND_CHANGE.
-			ary [0] = (float)ary [0] + m;
+			moneyAry [0] = (float)moneyAry [0] + m;
 		} else {
-			ary.Add (m);
+			moneyAry.Add (m);
 		}
 		// Only the "qqweerrttyy" entry is read back; "money" is a fixed value.
 		Dictionary<string, float> dc = new Dictionary<string, float> (){
-						{ "qqweerrttyy", (float)ary [0] },
+						{ "qqweerrttyy", (float)moneyAry [0] },
 			{"money",1234f}
 	};
 		ES2.Save<string, float> (dc, "ytyqwyeic" + "?encrypt=true&password=" + "MONEY_SAVE_PASSWORD");
@@ -116,8 +116,8 @@ public class GData {
 
 	public static float money{
 		get{
-			if(ary.Count>0){
-				return (float)ary[0];
+			if(moneyAry.Count>0){
+				return (float)moneyAry[0];
 			}
 			return 0;
 		}
@@ -132,8 +132,8 @@ public class GData {
 	public static void initMoney(){
 			if (ES2.Exists ("ytyqwyeic")) {
 				Dictionary<string, float> dc = ES2.LoadDictionary<string, float> ("ytyqwyeic" + "?encrypt=true&password=" + "MONEY_SAVE_PASSWORD");
-				ary.Clear ();
-				ary.Add (dc ["qqweerrttyy"]);
+				moneyAry.Clear ();
+				moneyAry.Add (dc ["qqweerrttyy"]);
 				isNewUser = false;
 			} else {
 				// A new user is one with no saved currency; this must be called before newUser is

@@ -6,9 +6,9 @@ public static class GameExpansion
     /// <summary>
     /// Expects a Text on the first child; returns obj so it chains after Instantiate.
     /// </summary>
-    public static GameObject SetObjTextData(this GameObject obj, string dala)
+    public static GameObject SetObjTextData(this GameObject obj, string data)
     {
-        obj.transform.GetChild(0).GetComponent<Text>().text = dala;
+        obj.transform.GetChild(0).GetComponent<Text>().text = data;
         return obj;
     }
 }

@@ -45,50 +45,50 @@ public class GeniusDc {
 	public int moneyBonus;
 	public float mindChance;
 
-	static Dictionary<string,int> bn = new Dictionary<string, int>();   //base num
+	static Dictionary<string,int> baseNum = new Dictionary<string, int>();
 	public bool isBussinessMan;
 	public bool isGambler;
 	public bool isCollector;
 
 	public List<string> list = new List<string>();
-	ArrayList allGenius2;
+	ArrayList allGenius;
 
 	public GeniusDc(){
-		allGenius2 = new ArrayList();
+		allGenius = new ArrayList();
 		// Paired traits are exclusive: one side of a pair is taken at random.
-		allGenius2.Add (new string[]{WEAK_BODY,STRONG});
-		allGenius2.Add (new string[]{SWEAT_LESS,SWEAT_MORE});
-		allGenius2.Add (new string[]{TRADE_EASY,TRADE_HARD});
-		allGenius2.Add (new string[]{BORN_SEA,BORN_DESERT});
-		allGenius2.Add (new string[]{MEDIC_HATE,MEDIC_LIKE});
-		allGenius2.Add (new string[]{LUCKY_BAD,LUCKY_GOOD});
-		allGenius2.Add (new string[]{WEAK_MIND,STRONG_MIND});
-		allGenius2.Add (new string[]{FOOD_HATE,FOOD_LIKE});
-		allGenius2.Add (FAT);
-		allGenius2.Add (OTAKU);
-		allGenius2.Add (NINJA);
-		allGenius2.Add (GREED);
-		allGenius2.Add (SURVIVER);
-		allGenius2.Add (BUSSINESS);
-		allGenius2.Add (GAMBLER);
+		allGenius.Add (new string[]{WEAK_BODY,STRONG});
+		allGenius.Add (new string[]{SWEAT_LESS,SWEAT_MORE});
+		allGenius.Add (new string[]{TRADE_EASY,TRADE_HARD});
+		allGenius.Add (new string[]{BORN_SEA,BORN_DESERT});
+		allGenius.Add (new string[]{MEDIC_HATE,MEDIC_LIKE});
+		allGenius.Add (new string[]{LUCKY_BAD,LUCKY_GOOD});
+		allGenius.Add (new string[]{WEAK_MIND,STRONG_MIND});
+		allGenius.Add (new string[]{FOOD_HATE,FOOD_LIKE});
+		allGenius.Add (FAT);
+		allGenius.Add (OTAKU);
+		allGenius.Add (NINJA);
+		allGenius.Add (GREED);
+		allGenius.Add (SURVIVER);
+		allGenius.Add (BUSSINESS);
+		allGenius.Add (GAMBLER);
 		int i = 0;
 		while(i<5){
-			int len = allGenius2.Count;
+			int len = allGenius.Count;
 			int idx = Random.Range(0,len);
 			// A drawn slot is replaced with "null" so it cannot be drawn again; the loop retries
 			// until five distinct slots are used.
-			if(allGenius2[idx] != "null"){
-				if(allGenius2[idx] is string){
-					list.Add(allGenius2[idx] as string);
+			if(allGenius[idx] != "null"){
+				if(allGenius[idx] is string){
+					list.Add(allGenius[idx] as string);
 				}else{
-					string[] tempAry = allGenius2[idx] as string[];
+					string[] tempAry = allGenius[idx] as string[];
 					if(Random.Range(0,2)==0){
 						list.Add(tempAry[0]);
 					}else{
 						list.Add(tempAry[1]);
 					}
 				}
-				allGenius2[idx] = "null";
+				allGenius[idx] = "null";
 				i++;
 			}
 		}
@@ -102,22 +102,22 @@ public class GeniusDc {
 	/// Restores saved traits without a new roll; the pool is built but not used.
 	/// </summary>
 	public GeniusDc(List<string> loadList){
-		allGenius2 = new ArrayList();
-		allGenius2.Add (new string[]{WEAK_BODY,STRONG});
-		allGenius2.Add (new string[]{SWEAT_LESS,SWEAT_MORE});
-		allGenius2.Add (new string[]{TRADE_EASY,TRADE_HARD});
-		allGenius2.Add (new string[]{BORN_SEA,BORN_DESERT});
-		allGenius2.Add (new string[]{MEDIC_HATE,MEDIC_LIKE});
-		allGenius2.Add (new string[]{LUCKY_BAD,LUCKY_GOOD});
-		allGenius2.Add (new string[]{WEAK_MIND,STRONG_MIND});
-		allGenius2.Add (new string[]{FOOD_HATE,FOOD_LIKE});
-		allGenius2.Add (FAT);
-		allGenius2.Add (OTAKU);
-		allGenius2.Add (NINJA);
-		allGenius2.Add (GREED);
-		allGenius2.Add (SURVIVER);
-		allGenius2.Add (BUSSINESS);
-		allGenius2.Add (GAMBLER);
+		allGenius = new ArrayList();
+		allGenius.Add (new string[]{WEAK_BODY,STRONG});
+		allGenius.Add (new string[]{SWEAT_LESS,SWEAT_MORE});
+		allGenius.Add (new string[]{TRADE_EASY,TRADE_HARD});
+		allGenius.Add (new string[]{BORN_SEA,BORN_DESERT});
+		allGenius.Add (new string[]{MEDIC_HATE,MEDIC_LIKE});
+		allGenius.Add (new string[]{LUCKY_BAD,LUCKY_GOOD});
+		allGenius.Add (new string[]{WEAK_MIND,STRONG_MIND});
+		allGenius.Add (new string[]{FOOD_HATE,FOOD_LIKE});
+		allGenius.Add (FAT);
+		allGenius.Add (OTAKU);
+		allGenius.Add (NINJA);
+		allGenius.Add (GREED);
+		allGenius.Add (SURVIVER);
+		allGenius.Add (BUSSINESS);
+		allGenius.Add (GAMBLER);
 		list = loadList;
 		calcGenius();
 	}

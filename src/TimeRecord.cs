@@ -76,11 +76,11 @@ public class TimeR
         }
         else
         {
-            // Recomputed from EndTime, so _time shortens it; 125.7 s shows "02 : 05".
+            // Recomputed from EndTime, so ReduceTime shortens it; 125.7 s shows "02 : 05".
             CurTime = EndTime - Time.time;
-            int f = (int)CurTime / 60;
-            int m = (int)CurTime - (f * 60);
-            return string.Format(TimeText, f.TextTimeCut(), m.TextTimeCut());
+            int minutes = (int)CurTime / 60;
+            int seconds = (int)CurTime - (minutes * 60);
+            return string.Format(TimeText, minutes.TextTimeCut(), seconds.TextTimeCut());
         }
     }
 
@@ -113,7 +113,7 @@ public class TimeR
     /// <summary>
     /// Moves the finish earlier by time seconds.
     /// </summary>
-    public void _time(float time)
+    public void ReduceTime(float time)
     {
         EndTime -= time;
     }

@@ -57,7 +57,7 @@ public class DataTests : GameTest
 		string saved = Encoding.UTF8.GetString(File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "ytyqwyeic")));
 		Assert.DoesNotContain("qqweerrttyy", saved);
 
-		GData.ary.Clear();
+		GData.moneyAry.Clear();
 		Assert.Equal(0, GData.money);
 		GData.initMoney();
 		Assert.False(GData.newUser);
@@ -143,7 +143,7 @@ public class DataTests : GameTest
 		Assert.Equal("01 : 54", timer.m_Update());
 		timer.SaveTime();
 		Assert.Equal(114.7f, PlayerData.instance.GetTimeData(), 1);
-		timer._time(200);
+		timer.ReduceTime(200);
 		timer.m_Update();
 		Assert.Equal("X 1", timer.m_Update());
 		Assert.True(timer.IsGetGiftbag);

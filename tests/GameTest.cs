@@ -18,7 +18,7 @@ public abstract class GameTest
 		Host.Reset();
 		Screen.SetResolution(720, 1280, false);
 		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString());
-		GData.ary.Clear();
+		GData.moneyAry.Clear();
 		GData.gameMode = UIGameMain.eGameMode.normal;
 		GData.limitDay = 365;
 		GData.maxDays = GData.surviveModeMaxDay = GData.tradeModeMaxMoney = GData.hasIAP = 0;
